@@ -1,0 +1,1 @@
+public enum ControlMode { simple = 1, touch };
