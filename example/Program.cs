@@ -21,7 +21,7 @@ public static class Program
         for (int i = 0; i < 3; i++) Engine.Frame(1f / 60);
 
         foreach (string key in new[] { "Locked0", "Locked1", "Locked2", "Locked3", "Locked4", "LockedC0", "LockedC1", "LockedC2" })
-            Console.WriteLine("saved " + key + " = " + PlayerPrefs.GetInt(key) + (PlayerPrefs.HasKey(key) ? "" : " (absent)"));
+            Console.WriteLine("saved " + key + " = " + PlayerPrefs.GetInt(key));
         Console.WriteLine("saved coins = " + PlayerPrefs.GetInt(ConstantClass.Coins_Player_Prefs));
 
         var play = new GameObject("Play") { tag = "Play" }.AddComponent<Button>();
