@@ -263,8 +263,9 @@ public class CarInTrigger: MonoBehaviour {
 	void OnTriggerExit(Collider C) {
 		if (C.gameObject.tag == "Hero") {
 			
-			// Leaving the trigger only hides the get-in button.
+			// Leaving the trigger hides the get-in button and lets this car go.
 			CarInButon.SetActive (false);
+			Triggered=false;
 		}
 	}
 

@@ -112,7 +112,7 @@ public class CarSelectionScript : MonoBehaviour {
 		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			Debug.Log("Escape Pressed");
-			Application.LoadLevel("GamePlay");
+			Application.LoadLevel("ItemsSelection");
 		}
 		Debug.Log (numberOfCars + " Number of cars");
 		// These two checks keep downNumber within 0 to numberOfCars - 1. The button handler itself

@@ -75,7 +75,7 @@ public class CharacterSelectionScript : MonoBehaviour {
           if (Input.GetKeyDown(KeyCode.Escape)) {
             Debug.Log("Escape Pressed");
            
-            Application.LoadLevel("GamePlay");
+            Application.LoadLevel("ItemsSelection");
           }
         Debug.Log( numberOfCharacters + " Number of characters");
             if (downNumber== numberOfCharacters-1) {

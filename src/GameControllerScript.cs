@@ -57,7 +57,7 @@ public class GameControllerScript : MonoBehaviour {
         
                 if (Input.GetKeyDown(KeyCode.Escape)) {
                         if (Input.GetKeyDown(KeyCode.Escape) && !ConstantClass.GamePlayPopUps && !isHelpPressed) {
-                            GetComponent<AudioSource>().Play();
+                            GetComponent<AudioSource>().Stop();
                             ButtonClick();
                             ConstantClass.isLevelPaused = true;                            // Pause Button On
                             Debug.Log("PauseButton Clicked");

@@ -14,7 +14,7 @@ public class PlayerHealth : MonoBehaviour
     int i;
     public int startingHealth = 0;
     public Image damageImage;
-    public Color flashColor = new Color(255.0f, 1.0f, 1.0f, 200.0f);
+    public Color flashColor = new Color(255.0f / 255, 1.0f / 255, 1.0f / 255, 200.0f / 255);
     public float flashSpeed = 1f;
     public bool damaged;
     public Slider healthSlider;

@@ -149,12 +149,21 @@ public class CarTests : SceneTest
         trigger.GreenC2 = control.GreenA2;
         trigger.CarControls2 = control.CarControls2;
         trigger.MainCameraCar2 = control.MainCameraCar2;
+        GameObject passedCar = Obj("PassedCar");
+        passedCar.tag = "Car1";
+        var passed = passedCar.AddComponent<CarInTrigger>();
+        passed.CarInButon = control.CarInBtn;
+        Wire(passed, false, "GreenC1", "CarControls1", "MainCameraCar1");
+        passed.GreenC1.AddComponent<SpriteRenderer>();
+        passed.GreenC1.AddComponent<Invoke>();
         Frames(1);
 
         car.SendMessage("OnTriggerEnter", Add<BoxCollider>("Dog"));
         Assert.False(control.CarInBtn.activeSelf);
         BoxCollider hero = Add<BoxCollider>("Hero");
         hero.tag = "Hero";
+        passedCar.SendMessage("OnTriggerEnter", hero);
+        passedCar.SendMessage("OnTriggerExit", hero);
         car.SendMessage("OnTriggerEnter", hero);
         Assert.True(control.CarInBtn.activeSelf);
         car.SendMessage("OnTriggerExit", hero);
@@ -169,6 +178,7 @@ public class CarTests : SceneTest
         Assert.False(invoke.enabled);
         Assert.True(ConstantClass.C2Stolen);
         Assert.Equal(2, CarInTrigger.CarNumber);
+        Assert.False(passed.CarControls1.activeSelf || passed.MainCameraCar1.activeSelf || ConstantClass.C1Stolen);
 
         control.CarButtonController(Tagged("CarOut"));
         Assert.True(control.Character.activeSelf && control.CharacterControls.activeSelf && !control.CarOutBtn.activeSelf);

@@ -172,7 +172,7 @@ public class GarageTests : SceneTest
     }
 
     [Fact]
-    public void GarageNextAndBackKeyOpenGamePlayAndBackOpensItems()
+    public void GarageNextOpensGamePlayAndBackAndTheBackKeyOpenItems()
     {
         Garage().CarsSelectionButtonHandler(Tagged("Next"));
         Assert.Equal("GamePlay", Application.loadedLevelName);
@@ -180,7 +180,7 @@ public class GarageTests : SceneTest
         Assert.Equal("ItemsSelection", Application.loadedLevelName);
         Garage();
         PressBack();
-        Assert.Equal("GamePlay", Application.loadedLevelName);
+        Assert.Equal("ItemsSelection", Application.loadedLevelName);
     }
 
     [Fact]
@@ -211,6 +211,8 @@ public class GarageTests : SceneTest
         characters.CharactersSelectionButtonHandler(lockButton);
         Assert.Equal(100000, PlayerPrefs.GetInt(ConstantClass.Coins_Player_Prefs));
         Assert.Equal(0, PlayerPrefs.GetInt("LockedC2"));
+        PressBack();
+        Assert.Equal("ItemsSelection", Application.loadedLevelName);
     }
 }
 
