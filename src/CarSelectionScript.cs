@@ -25,9 +25,9 @@ public class CarSelectionScript : MonoBehaviour {
 	
 	
 	/// <summary>
-	/// downNumber indexes the car arrays and moves in step with CarNumber. Both start at 0.
+	/// carIndex indexes the car arrays and moves in step with CarNumber. Both start at 0.
 	/// </summary>
-	private int downNumber,upNumver;
+	private int carIndex,upNumver;
 	private int numberOfCars = 5;
 	int CarNumber;
 	/// <summary>
@@ -36,7 +36,7 @@ public class CarSelectionScript : MonoBehaviour {
 	public GameObject[] CarsArray;
 	public GameObject[] CarsImageArray;
 	
-	GameObject up,down;
+	GameObject left,right;
 	
 	
 	
@@ -45,12 +45,12 @@ public class CarSelectionScript : MonoBehaviour {
 		PriceTxt.text = Price0.ToString ();
 		CoinsTxt.text = PlayerPrefs.GetInt (ConstantClass.Coins_Player_Prefs).ToString();
 		// GameObject.Find returns only active objects, so "Left" and "Right" must be active at
-		// scene start. up is the Left button and down is the Right one.
-		up = GameObject.Find ("Left");
-		down = GameObject.Find ("Right");
+		// scene start.
+		left = GameObject.Find ("Left");
+		right = GameObject.Find ("Right");
 		
 		// The first car is index 0, so there is nothing to its left.
-		up.SetActive (false);
+		left.SetActive (false);
 	}
 	
 	// Update is called once per frame
@@ -115,18 +115,18 @@ public class CarSelectionScript : MonoBehaviour {
 			Application.LoadLevel("ItemsSelection");
 		}
 		Debug.Log (numberOfCars + " Number of cars");
-		// These two checks keep downNumber within 0 to numberOfCars - 1. The button handler itself
+		// These two checks keep carIndex within 0 to numberOfCars - 1. The button handler itself
 		// does no bounds check.
-		if (downNumber == numberOfCars - 1) {
-			down.SetActive (false);
+		if (carIndex == numberOfCars - 1) {
+			right.SetActive (false);
 		} else {
-			down.SetActive (true);
+			right.SetActive (true);
 		}
 		
-		if (downNumber == 0) {
-			up.SetActive (false);
+		if (carIndex == 0) {
+			left.SetActive (false);
 		} else {
-			up.SetActive (true);
+			left.SetActive (true);
 		}
 	}
 	
@@ -142,9 +142,9 @@ public class CarSelectionScript : MonoBehaviour {
 		if (CarSelectionButton.tag == "Right") {
 			ButtonClick ();
 			Debug.Log ("Right Button Clicked");
-			// The index moves first, then the new car is shown and the one at downNumber - 1 is
+			// The index moves first, then the new car is shown and the one at carIndex - 1 is
 			// hidden.
-			downNumber++;
+			carIndex++;
 			CarNumber++;
 			
 			
@@ -177,11 +177,11 @@ public class CarSelectionScript : MonoBehaviour {
 			}
 			
 			
-			Debug.Log (downNumber + " Down Number");
-			CarsArray [downNumber].SetActive (true);
-			CarsArray [downNumber - 1].SetActive (false);
-			CarsImageArray [downNumber].SetActive (true);
-			CarsImageArray [downNumber - 1].SetActive (false);
+			Debug.Log (carIndex + " Down Number");
+			CarsArray [carIndex].SetActive (true);
+			CarsArray [carIndex - 1].SetActive (false);
+			CarsImageArray [carIndex].SetActive (true);
+			CarsImageArray [carIndex - 1].SetActive (false);
 			
 			
 		}
@@ -190,7 +190,7 @@ public class CarSelectionScript : MonoBehaviour {
 			
 			ButtonClick ();
 			Debug.Log ("Left Button Clicked");
-			downNumber--;
+			carIndex--;
 			CarNumber--;
 			
 			if (CarNumber == 0) {
@@ -219,12 +219,12 @@ public class CarSelectionScript : MonoBehaviour {
 				Price4 = 750000;
 				PriceTxt.text=Price4.ToString();
 			}
-			Debug.Log (downNumber + "DownNumber");
-			CarsArray [downNumber].SetActive (true);
-			CarsImageArray [downNumber].SetActive (true);
+			Debug.Log (carIndex + "DownNumber");
+			CarsArray [carIndex].SetActive (true);
+			CarsImageArray [carIndex].SetActive (true);
 			// Hides the car just left, one index to the right.
-			CarsArray [downNumber + 1].SetActive (false);
-			CarsImageArray [downNumber + 1].SetActive (false);
+			CarsArray [carIndex + 1].SetActive (false);
+			CarsImageArray [carIndex + 1].SetActive (false);
 			
 			
 		}

@@ -20,18 +20,18 @@ public class CharacterSelectionScript : MonoBehaviour {
     int characterLastUnlock;
     public AudioSource ClickSound;
     public GameObject[]  CharacterArray;
-    int downNumber;
+    int characterIndex;
     int upNumver;
-    GameObject up;
-    GameObject down;
+    GameObject left;
+    GameObject right;
     int CharacterNumber;
 
 	void Start () {
         PriceTxt.text = Price0.ToString();
         CoinsTxt.text = PlayerPrefs.GetInt(ConstantClass.Coins_Player_Prefs).ToString();
-        up = GameObject.Find("Left");
-        down = GameObject.Find("Right");
-        up.SetActive(false);
+        left = GameObject.Find("Left");
+        right = GameObject.Find("Right");
+        left.SetActive(false);
     }
 	
 	void Update () { 
@@ -78,19 +78,19 @@ public class CharacterSelectionScript : MonoBehaviour {
             Application.LoadLevel("ItemsSelection");
           }
         Debug.Log( numberOfCharacters + " Number of characters");
-            if (downNumber== numberOfCharacters-1) {
+            if (characterIndex== numberOfCharacters-1) {
                 
-                down.SetActive(false);
+                right.SetActive(false);
               }
             else {
-              down.SetActive(true);
+              right.SetActive(true);
               }
         
-           if (downNumber==0) {
-              up.SetActive(false);
+           if (characterIndex==0) {
+              left.SetActive(false);
               }
             else {
-              up.SetActive(true);
+              left.SetActive(true);
               }
 	}
 		 public void CharactersSelectionButtonHandler (Button CarSelectionButton) {
@@ -103,7 +103,7 @@ public class CharacterSelectionScript : MonoBehaviour {
 			       if (CarSelectionButton.tag == "Right") {
 			            ButtonClick();
 			            Debug.Log("Right Button Clicked");
-			            downNumber++;
+			            characterIndex++;
                         CharacterNumber++;
                         if(CharacterNumber==0)
                         {
@@ -130,14 +130,14 @@ public class CharacterSelectionScript : MonoBehaviour {
 
                         }
 
-			            Debug.Log(downNumber+ " Down Number");
-			            CharacterArray[downNumber].SetActive(true);
-			            CharacterArray[downNumber-1].SetActive(false);
+			            Debug.Log(characterIndex+ " Down Number");
+			            CharacterArray[characterIndex].SetActive(true);
+			            CharacterArray[characterIndex-1].SetActive(false);
 			      }
 			       if (CarSelectionButton.tag=="Left") {
 			            ButtonClick();
 			            Debug.Log("Left Button Clicked");
-			            downNumber--;
+			            characterIndex--;
                         CharacterNumber--;
                         if(CharacterNumber==0)
                         {
@@ -162,9 +162,9 @@ public class CharacterSelectionScript : MonoBehaviour {
                             HeroActivation.HeroNumber = 3;
                         }
 
-			               Debug.Log(downNumber+"DownNumber");
-			               CharacterArray[downNumber].SetActive(true);
-			               CharacterArray[downNumber+1].SetActive(false);
+			               Debug.Log(characterIndex+"DownNumber");
+			               CharacterArray[characterIndex].SetActive(true);
+			               CharacterArray[characterIndex+1].SetActive(false);
 			             }
 			              if (CarSelectionButton.tag=="Purchase") {
 			                    ButtonClick();
