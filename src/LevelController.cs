@@ -19,8 +19,7 @@ public class LevelController : MonoBehaviour
     /// </summary>
     public void CreateLevel(int levelNumber)
     {
-        GameObject home = Levels[levelNumber - 1];
-        home.SetActive(true);        
+        Levels[levelNumber - 1].SetActive(true);
     }
 
     // Update is called once per frame

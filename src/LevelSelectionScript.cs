@@ -94,12 +94,12 @@ public class LevelSelectionScript : MonoBehaviour {
 		
 		// This lookup runs before the tag checks, so Back and Next index the array too. For
 		// example, "12" reads slot 11.
-		int index = lockedLevels[levelCounter-1];
-		Debug.Log("Index Value = "+index);
+		int lockState = lockedLevels[levelCounter-1];
+		Debug.Log("Index Value = "+lockState);
 		
 		// Level buttons act only when unlocked. Tag "11" is excluded here so Back reaches its own
 		// branch.
-		if (LevelSelectionButton.tag != "11" && index == 0)
+		if (LevelSelectionButton.tag != "11" && lockState == 0)
 		{
 			// Set before the branches so the objectives and gameplay scenes read the chosen level.
 			ConstantClass.LevelNumber = levelCounter;

@@ -40,8 +40,8 @@ public class Movement : MonoBehaviour
                 footSound.Play();
             }
             // Moving backward reuses the camera's forward vector and negates it when moving.
-            Vector3 backward = Camera.main.transform.TransformDirection(Vector3.forward);
-            FPSController.SimpleMove(-backward * 3);
+            Vector3 forward = Camera.main.transform.TransformDirection(Vector3.forward);
+            FPSController.SimpleMove(-forward * 3);
         }
     }
     //Function to move Forward
